@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DontKillMe : MonoBehaviour {
+	
+	void Start () {
+		
+		DontDestroyOnLoad(this);
+	}
+	
+	
+}

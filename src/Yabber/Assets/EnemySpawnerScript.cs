@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class EnemySpawnerScript : MonoBehaviour {
+	
+	public GameObject theEnemy;
+	
+	void Start () {
+	
+	}
+	
+	void FixedUpdate () {
+		
+	
+		if(theEnemy.GetComponent<HitScript>().dead == true){
+			
+			GameObject tempEnemy = (GameObject)Instantiate(theEnemy);
+			
+			theEnemy = tempEnemy;
+			
+			theEnemy.transform.position = transform.position;
+			
+			theEnemy.GetComponent<HitScript>().dead = false;
+			theEnemy.GetComponent<HitScript>().health = theEnemy.GetComponent<HitScript>().startHealth;
+			
+			CharacterController cc = theEnemy.GetComponent<CharacterController>();
+			Vector3 blankCenter = new Vector3(0,0,0);
+			cc.center = blankCenter;
+		}
+	}
+}

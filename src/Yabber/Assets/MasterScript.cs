@@ -1,0 +1,11 @@
+using UnityEngine;
+using System.Collections;
+
+public class MasterScript : MonoBehaviour {
+	
+	public ArrayList sentenceBubbles = new ArrayList();
+	
+	void Start () {
+	
+	}
+}
