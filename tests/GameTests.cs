@@ -6,6 +6,23 @@ using Xunit;
 
 public class GameTests {
 	
+	static GameObject Level1 () {
+		Program.Start();
+		Program.Play("Fire1");
+		Program.Play("3");
+		return GameObject.Find("Player");
+	}
+	
+	[Fact]
+	public void FireOnTheTitleLoadsLevel1WithWhatLevel0Keeps () {
+		Level1();
+		Assert.Equal("Level1", Engine.level);
+		Assert.NotNull(GameObject.Find("Fred"));
+		Assert.NotNull(GameObject.Find("Player").GetComponent<PlayerControl>());
+		Assert.NotNull(GameObject.Find("Main Camera").GetComponent<CamScript>());
+		Assert.NotNull(GameObject.Find("MasterObj").GetComponent<MasterScript>());
+	}
+	
 	[Fact]
 	public void HitsKillOnlyTheMortalAndHandOverTheirDamageOnce () {
 		Engine.Clear();
