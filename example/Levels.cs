@@ -78,7 +78,7 @@ public static class Levels {
 		signScript.signStringH = "Press <DOWN> to close.";
 		Make("SignText",sign.transform,0,1.5F,0).AddComponent<TextMesh>();
 		
-		GameObject spikes = Make("Spikes",null,-7,0.5F,0);
+		GameObject spikes = Make("Spikes",null,-6,0.5F,0);
 		spikes.layer = 9;
 		Box(spikes,1,1,1).isTrigger = true;
 		
@@ -90,25 +90,25 @@ public static class Levels {
 		teleportScript.targetLevel = "Level2";
 		teleportScript.targetPos = new Vector3(-5,1.5F,0);
 		
-		GameObject door = Make("Door",null,-13,3,0);
+		GameObject door = Make("Door",null,-18,3,0);
 		Box(door,0.4F,3,1).center = new Vector3(0,-1.5F,0);
 		DoorScript doorScript = door.AddComponent<DoorScript>();
-		doorScript.buttonObject = Button("Button",-11);
+		doorScript.buttonObject = Button("Button",-15);
 		doorScript.openAngle = new Vector3(0,0,90);
 		
-		GameObject barrel = Make("Barrel",null,-19,0.5F,0);
+		GameObject barrel = Make("Barrel",null,-12,0.5F,0);
 		barrel.tag = "damagable";
 		Box(barrel,1,1,1);
 		barrel.AddComponent<HitScript>();
 		ExplosiveScript explosive = barrel.AddComponent<ExplosiveScript>();
-		explosive.buttonObject = Button("BarrelButton",-16);
+		explosive.buttonObject = Button("BarrelButton",-9);
 		explosive.explosionPrefab = explosionPrefab;
 		
-		GameObject enemy = Make("Enemy",null,-20.5F,1,0);
+		GameObject enemy = Make("Enemy",null,-12,1,2);
 		enemy.tag = "damagable";
 		enemy.AddComponent<CharacterController>();
 		enemy.AddComponent<HitScript>();
-		Make("EnemySpawner",null,-24,1,0).AddComponent<EnemySpawnerScript>().theEnemy = enemy;
+		Make("EnemySpawner",null,-16,1,2).AddComponent<EnemySpawnerScript>().theEnemy = enemy;
 		
 		CamTarget();
 	}

@@ -70,7 +70,7 @@ public class GameTests {
 		Program.Play("60 Horizontal=-1");
 		Assert.True(player.GetComponent<HitScript>().dead);
 		Program.Play("Reset");
-		GameObject.Find("Fred").transform.position = new Vector3(-7,3,0);
+		GameObject.Find("Fred").transform.position = new Vector3(-6,3,0);
 		Program.Play("40");
 		Assert.False(player.GetComponent<HitScript>().dead);
 		Assert.Equal(0, player.transform.position.x, 0);
@@ -168,7 +168,7 @@ public class GameTests {
 	
 	[Fact]
 	public void ACharacterOnTheButtonOpensTheDoorUntilItStepsOff () {
-		Level1().transform.position = new Vector3(-11,1.5F,0);
+		Level1().transform.position = new Vector3(-15,1.5F,0);
 		Transform door = GameObject.Find("Door").transform;
 		Program.Play("40");
 		Assert.InRange(door.eulerAngles.z, 89, 91);
@@ -179,7 +179,7 @@ public class GameTests {
 	
 	[Fact]
 	public void TheBarrelsButtonBlowsItUpDealing50OnceToWhatIsWithin3 () {
-		Level1().transform.position = new Vector3(-16,1.5F,0);
+		Level1().transform.position = new Vector3(-9,1.5F,0);
 		HitScript enemy = GameObject.Find("Enemy").GetComponent<HitScript>();
 		Program.Play("20");
 		Assert.Null(GameObject.Find("Barrel"));
@@ -196,7 +196,7 @@ public class GameTests {
 		GameObject.Find("Enemy").GetComponent<HitScript>().TakeHit(10);
 		Program.Play("");
 		HitScript copy = GameObject.Find("Enemy(Clone)").GetComponent<HitScript>();
-		Assert.Equal(new Vector3(-24,1,0), copy.transform.position);
+		Assert.Equal(new Vector3(-16,1,2), copy.transform.position);
 		Assert.False(copy.dead);
 		Assert.Equal(copy.startHealth, copy.health);
 	}
