@@ -12,6 +12,7 @@ public static class Program {
 	
 	static void Main () {
 		Start();
+		Show();
 		string line;
 		while((line = Console.ReadLine()) != null){
 			Play(line);
@@ -74,7 +75,7 @@ public static class Program {
 		}
 		foreach(GameObject go in shown.Keys){
 			if(!now.ContainsKey(go)){
-				Console.WriteLine("- " + shown[go].Split(' ')[0]);
+				Console.WriteLine("- " + shown[go].Substring(0,shown[go].IndexOf(" (")));
 			}
 		}
 		shown = now;
