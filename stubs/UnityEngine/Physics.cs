@@ -57,13 +57,15 @@ public class CharacterController : Collider {
 	
 	// axis by axis, stopping at contact with any solid collider but its own
 	public void Move (Vector3 motion) {
-		List<Collider> triggers = All().FindAll(c => c.isTrigger && c != this && Overlaps(c,-1));
+		List<Collider> all = All();
+		Predicate<Collider> touching = c => c.isTrigger && c != this && Overlaps(c,-1);
+		List<Collider> triggers = all.FindAll(touching);
 		isGrounded = false;
 		for(int i = 0; i < 3; i++){
 			float step = motion[i];
 			Vector3 min, max, otherMin, otherMax;
 			Bounds(out min, out max);
-			foreach(Collider other in All()){
+			foreach(Collider other in all){
 				if(other == this || other.isTrigger || step == 0 || !Overlaps(other,i)){
 					continue;
 				}
@@ -80,8 +82,8 @@ public class CharacterController : Collider {
 			moved[i] += step;
 			transform.position = moved;
 		}
-		foreach(Collider trigger in All()){
-			if(trigger.isTrigger && trigger != this && Overlaps(trigger,-1) && !triggers.Contains(trigger)){
+		foreach(Collider trigger in all.FindAll(touching)){
+			if(!triggers.Contains(trigger)){
 				Engine.Send(gameObject,"OnTriggerEnter",trigger);
 				Engine.Send(trigger.gameObject,"OnTriggerEnter",this);
 			}
