@@ -93,8 +93,9 @@ public static class Program {
 		if(rotation != "(0.00, 0.00, 0.00)"){
 			state += " rot " + rotation;
 		}
-		if(go.GetComponent<TextMesh>() != null){
-			state += " \"" + go.GetComponent<TextMesh>().text.Replace("\n"," / ") + "\"";
+		TextMesh text = go.GetComponent<TextMesh>();
+		if(text != null){
+			state += " \"" + text.text.Replace("\n"," / ") + "\"";
 		}
 		if(go.renderer != null){
 			state += go.renderer.enabled ? " shown" : " hidden";
