@@ -3,7 +3,7 @@ using UnityEngine;
 public class SignScript : MonoBehaviour
 {
     private GameObject playerObj;
-    private TextMesh instructoText, messageText;
+    private TextMesh signText, messageText;
 
     public string signStringA = "";
     public string signStringB= "";
@@ -15,16 +15,16 @@ public class SignScript : MonoBehaviour
     public string signStringG = "";
     public string signStringH = "";
 
-    private bool allowThing = false;
+    private bool allowRead = false;
 
     private bool talky;
 	// Use this for initialization
 	void Start ()
     {
         playerObj = GameObject.Find("Player");
-        instructoText = transform.Find("SignText").gameObject.GetComponent<TextMesh>();
+        signText = transform.Find("SignText").gameObject.GetComponent<TextMesh>();
         messageText = GameObject.Find("messageText").GetComponent<TextMesh>();
-        instructoText.text = "";
+        signText.text = "";
 	}
 	
 	void FixedUpdate ()
@@ -34,12 +34,12 @@ public class SignScript : MonoBehaviour
             if (Vector3.Distance(playerObj.transform.position, 
                 transform.position) < 2.0f)
             {
-                instructoText.text = "Press <DOWN>";
+                signText.text = "Press <DOWN>";
                 if (Input.GetButton("Read"))
                 {
-                    if (allowThing)
+                    if (allowRead)
                     {
-                        allowThing = false;
+                        allowRead = false;
                         messageText.text = signStringA + "\n";
                         messageText.text += signStringB + "\n";
                         messageText.text += signStringC + "\n";
@@ -55,21 +55,21 @@ public class SignScript : MonoBehaviour
                 }
                 else
                 {
-                    allowThing = true;
+                    allowRead = true;
                 }
             }
             else
             {
-                instructoText.text = "";
+                signText.text = "";
             }
         }
         else
         {
             if (Input.GetButton("Read"))
             {
-                if (allowThing)
+                if (allowRead)
                 {
-                    allowThing = false;
+                    allowRead = false;
                     messageText.text = "";
                     GameObject.Find("MessagePlane").renderer.enabled = false;
                     playerObj.GetComponent<PlayerControl>().frozen = false;
@@ -78,7 +78,7 @@ public class SignScript : MonoBehaviour
             }
             else
             {
-                allowThing = true;
+                allowRead = true;
             }
         }
 	}
