@@ -16,7 +16,7 @@ public class PlayerControl : MonoBehaviour {
 	
 	HitScript hitScript;
 	
-	string currentLevelness;
+	string currentLevel;
 	
 	Vector3 currentStartPos;
 	
@@ -45,8 +45,8 @@ public class PlayerControl : MonoBehaviour {
 		hitScript = GetComponent<HitScript>();
 		
 		currentStartPos = transform.position;
-		currentLevelness = "Level1";
-		Application.LoadLevel(currentLevelness);
+		currentLevel = "Level1";
+		Application.LoadLevel(currentLevel);
 		
 		
 	}
@@ -58,7 +58,7 @@ public class PlayerControl : MonoBehaviour {
 			hitScript.health = 10;
 			transform.position = currentStartPos;
 			camScript.PurgeCamTargets();
-			Application.LoadLevel(currentLevelness);
+			Application.LoadLevel(currentLevel);
 		}
 		
 		
@@ -175,11 +175,11 @@ public class PlayerControl : MonoBehaviour {
 		if(other.gameObject.layer == 11){
 			
 			currentStartPos = other.transform.GetComponent<TeleportScript>().targetPos;
-			currentLevelness = other.transform.GetComponent<TeleportScript>().targetLevel;
+			currentLevel = other.transform.GetComponent<TeleportScript>().targetLevel;
 			
 			camScript.PurgeCamTargets();
 			
-			Application.LoadLevel(currentLevelness);
+			Application.LoadLevel(currentLevel);
 			
 			transform.position = currentStartPos;
 		}
