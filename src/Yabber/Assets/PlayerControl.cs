@@ -55,7 +55,7 @@ public class PlayerControl : MonoBehaviour {
 		
 		if(Input.GetButtonDown("Reset")){
 			hitScript.dead = false;
-			hitScript.health = 10;
+			hitScript.health = hitScript.startHealth;
 			transform.position = currentStartPos;
 			camScript.PurgeCamTargets();
 			Application.LoadLevel(currentLevel);
