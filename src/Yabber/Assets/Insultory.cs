@@ -4,27 +4,25 @@ public class Insultory : MonoBehaviour {
 	
 	public float showY;
 	public float hideY;
-	private float targetPos;
+	private float targetY;
 	private float actualY;
 	
 	void Start () {
 		
-		targetPos = hideY;
+		targetY = hideY;
 		actualY = transform.localPosition.y;
 		
 	}
 	
 	void Update () {
 		
-		Vector3 tempPos = Input.mousePosition;
-		
-		if(tempPos.y < Screen.height/12){
-			targetPos = showY;
+		if(Input.mousePosition.y < Screen.height/12){
+			targetY = showY;
 		}else if(Input.mousePosition.y > Screen.height/4){
-			targetPos = hideY;
+			targetY = hideY;
 		}
 		
-		actualY -= (actualY-targetPos)*0.1F;
+		actualY -= (actualY-targetY)*0.1F;
 		
 		transform.localPosition = new Vector3(0,actualY,0);
 		
