@@ -12,22 +12,22 @@ public class DoorScript : MonoBehaviour {
 	
 	private ButtonScript buttonScript; 
 	
-	private bool startType;
+	private bool startOpen;
 	void Start () {
 		buttonScript = buttonObject.GetComponent<ButtonScript>();
 		
 		startAngle = transform.eulerAngles;
 		lastRot = transform.rotation;
-		startType = open;
+		startOpen = open;
 	}
 	
 	void FixedUpdate () {
 		
 		if(buttonScript.pressed){
-			open = !startType;
+			open = !startOpen;
 		}else{
 			if(!permanent){
-				open = startType;	
+				open = startOpen;	
 			}
 		}
 		
