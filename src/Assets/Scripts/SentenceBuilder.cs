@@ -53,13 +53,13 @@ public class SentenceBuilder : MonoBehaviour
 				currentHover = "<overnoun>";
 			}
 
-			bool endsInAdjective = false;
+			bool startsWithAdjective = false;
 			if(sentence.Count == 0 && hit.transform.GetComponent<WordScript>().wordType == "ADJECT" ) {
-				endsInAdjective = true;
+				startsWithAdjective = true;
 				currentHover = "<Cant Start a sentence with that>";
 			}
 
-            if (Input.GetButtonDown("Fire1") && !alreadyIsInSentence && !isCharacterAfterSentenceStart && !endsInAdjective)
+            if (Input.GetButtonDown("Fire1") && !alreadyIsInSentence && !isCharacterAfterSentenceStart && !startsWithAdjective)
             {
                 AddWord(hit.transform.GetComponent<WordScript>());
             }
