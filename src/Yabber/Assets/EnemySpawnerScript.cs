@@ -13,9 +13,7 @@ public class EnemySpawnerScript : MonoBehaviour {
 	
 		if(theEnemy.GetComponent<HitScript>().dead == true){
 			
-			GameObject tempEnemy = (GameObject)Instantiate(theEnemy);
-			
-			theEnemy = tempEnemy;
+			theEnemy = (GameObject)Instantiate(theEnemy);
 			
 			theEnemy.transform.position = transform.position;
 			
@@ -23,8 +21,7 @@ public class EnemySpawnerScript : MonoBehaviour {
 			theEnemy.GetComponent<HitScript>().health = theEnemy.GetComponent<HitScript>().startHealth;
 			
 			CharacterController cc = theEnemy.GetComponent<CharacterController>();
-			Vector3 blankCenter = new Vector3(0,0,0);
-			cc.center = blankCenter;
+			cc.center = new Vector3(0,0,0);
 		}
 	}
 }

@@ -296,9 +296,7 @@ public class NPCScript : MonoBehaviour {
 			
 			CharaModel.animation.Play("die");
 			
-			CharacterController charaController = cc;
-			
-			charaController.center =  new Vector3(0,-1F,0);
+			cc.center = new Vector3(0,-1F,0);
 			
 		}
 		
