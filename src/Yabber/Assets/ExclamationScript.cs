@@ -11,10 +11,6 @@ public class ExclamationScript : MonoBehaviour {
 		mainCam = GameObject.Find("Main Camera");
 	}
 	
-	public ExclamationScript () {
-		
-	}
-	
 	void Update () {
 	
 		riseSpeed *= 0.9F;
