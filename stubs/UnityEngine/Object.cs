@@ -84,10 +84,6 @@ public class GameObject : Object {
 		return (T)components.Find(c => c is T);
 	}
 	
-	public Component GetComponent (string type) {
-		return components.Find(c => c.GetType().Name == type);
-	}
-	
 	public static GameObject Find (string name) {
 		return Engine.objects.Find(go => go.name == name);
 	}

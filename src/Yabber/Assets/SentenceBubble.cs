@@ -30,7 +30,7 @@ public class SentenceBubble : MonoBehaviour {
 		
 		GameObject master = GameObject.Find("MasterObj");
 		
-		MasterScript masterScript = (MasterScript)master.GetComponent("MasterScript");
+		MasterScript masterScript = master.GetComponent<MasterScript>();
 		
 		masterScript.sentenceBubbles.Add(this);
 	}
@@ -50,7 +50,7 @@ public class SentenceBubble : MonoBehaviour {
 			
 			GameObject master = GameObject.Find("MasterObj");
 		
-			MasterScript masterScript = (MasterScript)master.GetComponent("MasterScript");
+			MasterScript masterScript = master.GetComponent<MasterScript>();
 			
 			for(int i = 0; i < masterScript.sentenceBubbles.Count; i++){
 			
