@@ -271,11 +271,11 @@ public class NPCScript : MonoBehaviour {
 			    }
 			}else{
 				
-				int dDam = hitScript.GetDamage();
+				int damage = hitScript.GetDamage();
 				
-				if(dDam > 0){
+				if(damage > 0){
 					
-					health = health - dDam;
+					health = health - damage;
 					
 					if(health < 0){
 						hitScript.dead = true;
